@@ -1366,6 +1366,7 @@ public class GamePlay : MonoBehaviour
 
                         if (Passenger != null)
                         {
+                            ChangeCharacter(1);
                             Passenger.transform.SetParent(null);
                         }
 
