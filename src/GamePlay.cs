@@ -149,19 +149,19 @@ public class GamePlay : MonoBehaviour
     void Awake()
     {
 
-        // The left-handed setting mirrors the three power buttons to the right side of the screen,
+        // The left-handed setting moves the three power buttons to the left side of the screen,
         // keeping their heights.
         if (PlayerPrefs.GetInt("LeftHand") == 1)
-        {
-            PowerButton.gameObject.transform.localPosition = new Vector3(174, PowerButton.gameObject.transform.localPosition.y, 0);
-            MagnetButton.gameObject.transform.localPosition = new Vector3(248, MagnetButton.gameObject.transform.localPosition.y, 0);
-            ShieldButton.gameObject.transform.localPosition = new Vector3(322, ShieldButton.gameObject.transform.localPosition.y, 0);
-        }
-        else
         {
             PowerButton.gameObject.transform.localPosition = new Vector3(-311, PowerButton.gameObject.transform.localPosition.y, 0);
             MagnetButton.gameObject.transform.localPosition = new Vector3(-238, MagnetButton.gameObject.transform.localPosition.y, 0);
             ShieldButton.gameObject.transform.localPosition = new Vector3(-163, ShieldButton.gameObject.transform.localPosition.y, 0);
+        }
+        else
+        {
+            PowerButton.gameObject.transform.localPosition = new Vector3(174, PowerButton.gameObject.transform.localPosition.y, 0);
+            MagnetButton.gameObject.transform.localPosition = new Vector3(248, MagnetButton.gameObject.transform.localPosition.y, 0);
+            ShieldButton.gameObject.transform.localPosition = new Vector3(322, ShieldButton.gameObject.transform.localPosition.y, 0);
         }
 
 
