@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 public class Host
 {
-    public const float FrameTime = 0.02f;
+    private const float FrameTime = 0.02f;
     private const float Gravity = 40;
     private const string Usage = "commands: level Level|Tutorial, run SECONDS, enter NAME, exit NAME, hit NAME, tap, swipe up|down, "
         + "key Q|Space|Escape|LeftArrow|RightArrow [SECONDS], click pause|rocket|magnet|shield|again|menu, lefthand on|off, show";
@@ -24,7 +24,7 @@ public class Host
     public GamePlay Game { get; private set; }
 
     /// <summary>
-    /// A new start of the program: no scene, no saved values, no input, the clock at zero.
+    /// A new start of the program: no saved values, the clock at zero.
     /// </summary>
     public Host()
     {
@@ -271,30 +271,28 @@ public class Host
     /// </summary>
     private void Click(string Name)
     {
-        Dictionary<string, Action> Actions = new Dictionary<string, Action>
+        Dictionary<string, (Action Press, string[] Names)> Buttons = new Dictionary<string, (Action, string[])>
         {
-            { "pause", Game.PausePlay },
-            { "rocket", Game.ButtonRocket },
-            { "magnet", Game.ButtonMagnet },
-            { "shield", Game.ButtonShield },
-            { "again", Game.PlayAgain },
-            { "menu", Game.MainMenu },
+            { "pause", (Game.PausePlay, new[] { "PauseButton", "Resume" }) },
+            { "rocket", (Game.ButtonRocket, new[] { "RocketButton" }) },
+            { "magnet", (Game.ButtonMagnet, new[] { "MagnetButton" }) },
+            { "shield", (Game.ButtonShield, new[] { "ShieldButton" }) },
+            { "again", (Game.PlayAgain, new[] { "PlayAgain" }) },
+            { "menu", (Game.MainMenu, new[] { "MainMenu" }) },
         };
-        string[] Buttons = { "pause:PauseButton:Resume", "rocket:RocketButton", "magnet:MagnetButton", "shield:ShieldButton", "again:PlayAgain", "menu:MainMenu" };
-        string[] Names = Buttons.Select(Entry => Entry.Split(':')).FirstOrDefault(Entry => Entry[0] == Name)?.Skip(1).ToArray();
-        if (Names == null)
+        if (!Buttons.TryGetValue(Name, out (Action Press, string[] Names) Wanted))
         {
             Said.AppendLine(Usage);
             return;
         }
-        Button Shown = AllObjects().Where(Found => Names.Contains(Found.name)).Select(Found => Found.GetComponent<Button>())
+        Button Shown = AllObjects().Where(Found => Wanted.Names.Contains(Found.name)).Select(Found => Found.GetComponent<Button>())
             .FirstOrDefault(Found => Found != null && Found.interactable);
         if (Shown == null)
         {
             Said.AppendLine(Name + " is hidden or locked");
             return;
         }
-        Actions[Name]();
+        Wanted.Press();
         Said.AppendLine("clicked " + Shown.name);
     }
 

@@ -119,7 +119,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return Active && !Destroyed && (transform.parent == null ? SceneManager.Roots.Contains(this) : transform.parent.gameObject.activeInHierarchy); }
+            get { return Active && !Destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
