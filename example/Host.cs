@@ -130,7 +130,8 @@ public class Host
     /// </summary>
     public void Run(float Seconds)
     {
-        for (int Frame = 0; Frame < Math.Round(Seconds / FrameTime); Frame++)
+        int Frames = (int)Math.Round(Seconds / FrameTime);
+        for (int Frame = 0; Frame < Frames; Frame++)
         {
             RunFrame();
         }
@@ -181,11 +182,11 @@ public class Host
             Velocity.y -= Gravity * Time.deltaTime;
             Position.y += Velocity.y * Time.deltaTime;
             Landed = Position.y <= 0;
-        }
-        if (Landed)
-        {
-            Position.y = 0;
-            Velocity.y = 0;
+            if (Landed)
+            {
+                Position.y = 0;
+                Velocity.y = 0;
+            }
         }
         Body.velocity = Velocity;
         Game.transform.position = Position;
@@ -257,11 +258,7 @@ public class Host
     {
         Input.Pressed.Add(Key);
         Input.Held.Add(Key);
-        int Frames = Math.Max(1, (int)Math.Round(Seconds / FrameTime));
-        for (int Frame = 0; Frame < Frames; Frame++)
-        {
-            RunFrame();
-        }
+        Run(Math.Max(FrameTime, Seconds));
         Input.Held.Remove(Key);
         Said.AppendLine("pressed " + Key);
     }

@@ -51,7 +51,7 @@ namespace UnityEngine
         {
             Vector3 Step = target - current;
             float Length = (float)System.Math.Sqrt(Step.x * Step.x + Step.y * Step.y + Step.z * Step.z);
-            if (Length <= maxDistanceDelta || Length == 0)
+            if (Length <= maxDistanceDelta)
             {
                 return target;
             }

@@ -49,8 +49,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject Source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            return Instantiate(original, Source.transform.position, Quaternion.identity);
+            return Instantiate(original, ObjectOf(original).transform.position, Quaternion.identity);
         }
 
         /// <summary>
@@ -59,7 +58,7 @@ namespace UnityEngine
         /// </summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject Source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject Source = ObjectOf(original);
             GameObject Copy = Source.Copy(null);
             Copy.name = Source.name + "(Clone)";
             Copy.transform.localPosition = position;
@@ -69,6 +68,11 @@ namespace UnityEngine
                 return (T)(Object)Copy;
             }
             return (T)(Object)Copy.Components[Source.Components.IndexOf((Component)(Object)original)];
+        }
+
+        private static GameObject ObjectOf(Object Original)
+        {
+            return Original as GameObject ?? ((Component)Original).gameObject;
         }
 
         public static void Destroy(Object obj)
