@@ -116,6 +116,7 @@ public class Host
         Input.Held.Clear();
         Input.Pressed.Clear();
         Application.loadedLevelName = Level;
+        Time.timeSinceLevelLoad = 0;
         Game = Scenes.Build(Level);
         foreach (MonoBehaviour Script in Behaviours(false))
         {
@@ -145,6 +146,7 @@ public class Host
     {
         Time.deltaTime = FrameTime * Time.timeScale;
         Time.time += Time.deltaTime;
+        Time.timeSinceLevelLoad += Time.deltaTime;
         StartNew();
         if (Time.timeScale > 0)
         {

@@ -821,8 +821,8 @@ public class GamePlay : MonoBehaviour
                 // The displayed total is read before the new coins are saved below, so it already
                 // includes this run's subtotal.
                 GO_TotalCoin.text = (PlayerPrefs.GetInt("Coins") + subTotal).ToString();
-                // Time.time counts from app start, not from the start of this run.
-                PlayerPrefs.SetInt("TotalTime", (PlayerPrefs.GetInt("TotalTime") + (int)Time.time));
+                // Each run adds only its own time, counted from the load of this level.
+                PlayerPrefs.SetInt("TotalTime", (PlayerPrefs.GetInt("TotalTime") + (int)Time.timeSinceLevelLoad));
                 PlayerPrefs.SetInt("HelpScore", (PlayerPrefs.GetInt("HelpScore") + HelpScore));
                 PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + subTotal));
                 // Freezing time stops FixedUpdate from running this block again while the
@@ -2141,7 +2141,6 @@ public class GamePlay : MonoBehaviour
                     if (Time.timeScale != 0)
                     {
 
-                        IsBouncing = true;
                         // Leftover triggers are cleared before a jump, so a stale Hit or JumpDown
                         // does not play after JumpUp.
                         ResetAnimationTriggers();
@@ -2150,6 +2149,7 @@ public class GamePlay : MonoBehaviour
                         // or stopped car cannot jump.
                         if (GetComponent<ConstantForce2D>().relativeForce.x >= 40)
                         {
+                            IsBouncing = true;
                             SoundAndMusic.transform.GetChild(1).gameObject.GetComponent<ObjectSounds>().PlaySound(2);
                             SetCharacterAnimation("JumpUp");
                             // Spin is cleared before the jump so the car leaves the ground level.
@@ -2304,11 +2304,13 @@ public class GamePlay : MonoBehaviour
         {
             if (!IsBouncing)
             {
-                IsBouncing = true;
                 // The keyboard jump uses the same force threshold as the touch jump but only half
                 // the upward speed.
                 if (GetComponent<ConstantForce2D>().relativeForce.x >= 40)
+                {
+                    IsBouncing = true;
                     GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 10f);
+                }
             }
 
         }

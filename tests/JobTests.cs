@@ -247,7 +247,7 @@ public class JobTests : Session
         Assert.Equal(Metres + " Metre", Text("GO_HighScore"));
         Assert.Equal(Metres, PlayerPrefs.GetInt("MaxScore"));
         Assert.Equal(1 + Metres, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal((int)Time.time, PlayerPrefs.GetInt("TotalTime"));
+        Assert.Equal((int)Time.timeSinceLevelLoad, PlayerPrefs.GetInt("TotalTime"));
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -265,7 +265,7 @@ public class JobTests : Session
     [Fact]
     public void TutorialPromptsStopTimeUntilDone()
     {
-        Play("level Tutorial", "enter Tutorial1");
+        Play("level Tutorial", "run 1", "enter Tutorial1");
         Assert.Equal(0, Time.timeScale);
         Assert.NotNull(GameObject.Find("TutorialObject"));
         Play("tap");

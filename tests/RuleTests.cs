@@ -72,6 +72,10 @@ public class RuleTests : Session
         Game.Power = 30;
         Play("run 0.02", "tap", "run 0.5");
         Assert.Equal(0, Game.transform.position.y);
+
+        Game.Power = 50;
+        Play("run 0.02", "tap", "run 0.5");
+        Assert.True(Game.transform.position.y > 0);
     }
 
     [Fact]

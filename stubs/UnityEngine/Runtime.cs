@@ -10,6 +10,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float deltaTime { get; set; }
         public static float time { get; set; }
+        public static float timeSinceLevelLoad { get; set; }
     }
 
     public static class Application
