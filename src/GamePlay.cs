@@ -894,7 +894,7 @@ public class GamePlay : MonoBehaviour
 
             CreatorFlag = true;
             int Index = UnityEngine.Random.Range(0, RoadNormal.Length);
-            LastCreatedObject = Instantiate(RoadNormal[Index], Vector3.zero, Quaternion.identity) as Transform;
+            LastCreatedObject = Instantiate(RoadNormal[Index], Vector3.zero, Quaternion.identity);
             LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
             // The first piece always comes from the normal set and starts one spacing ahead of the
             // Roads origin.
@@ -925,19 +925,19 @@ public class GamePlay : MonoBehaviour
                         // The spawn position given to Instantiate is replaced by the local
                         // position set after reparenting. Only that local offset decides
                         // placement.
-                        LastCreatedObject = Instantiate(HousesPrefab1, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(HousesPrefab1, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
 
                     }
                     else if(PassengerType == "2")
                     {
 
-                        LastCreatedObject = Instantiate(HousesPrefab2, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(HousesPrefab2, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
 
                     }
                     else if (PassengerType == "3")
                     {
 
-                        LastCreatedObject = Instantiate(HousesPrefab3, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(HousesPrefab3, new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
 
                     }
 
@@ -956,7 +956,7 @@ public class GamePlay : MonoBehaviour
                     {
                         int Index = UnityEngine.Random.Range(0, RoadRain.Length);
                         Vector3 lastPosition = LastCreatedObject.localPosition;
-                        LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                         LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                         LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                         Debug.Log("RAIN");
@@ -966,7 +966,7 @@ public class GamePlay : MonoBehaviour
                     {
                         int Index = UnityEngine.Random.Range(0, RoadNormal.Length);
                         Vector3 lastPosition = LastCreatedObject.localPosition;
-                        LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                         LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                         LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                         Debug.Log("NORMAL");
@@ -1009,7 +1009,7 @@ public class GamePlay : MonoBehaviour
 
                         int Index = UnityEngine.Random.Range(0, RoadPassenger.Length);
                         Vector3 lastPosition = LastCreatedObject.localPosition;
-                        LastCreatedObject = Instantiate(RoadPassenger[Index], Vector3.zero, Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(RoadPassenger[Index], Vector3.zero, Quaternion.identity);
                         LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                         LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
 
@@ -1022,7 +1022,7 @@ public class GamePlay : MonoBehaviour
                         {
                             int Index = UnityEngine.Random.Range(0, RoadRain.Length);
                             Vector3 lastPosition = LastCreatedObject.localPosition;
-                            LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                            LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                             LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                             LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                             Debug.Log("RAIN");
@@ -1032,7 +1032,7 @@ public class GamePlay : MonoBehaviour
                         {
                             int Index = UnityEngine.Random.Range(0, RoadNormal.Length);
                             Vector3 lastPosition = LastCreatedObject.localPosition;
-                            LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                            LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                             LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                             LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                             Debug.Log("NORMAL");
@@ -1047,7 +1047,7 @@ public class GamePlay : MonoBehaviour
                     {
                         int Index = UnityEngine.Random.Range(0, RoadRain.Length);
                         Vector3 lastPosition = LastCreatedObject.localPosition;
-                        LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(RoadRain[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                         LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                         LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                         Debug.Log("RAIN");
@@ -1057,7 +1057,7 @@ public class GamePlay : MonoBehaviour
                     {
                         int Index = UnityEngine.Random.Range(0, RoadNormal.Length);
                         Vector3 lastPosition = LastCreatedObject.localPosition;
-                        LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity) as Transform;
+                        LastCreatedObject = Instantiate(RoadNormal[Index], new Vector3(LastCreatedObject.transform.position.x + 134.49f, LastCreatedObject.transform.position.y - 23.69f, 0), Quaternion.identity);
                         LastCreatedObject.SetParent(GameObject.Find("Roads").transform);
                         LastCreatedObject.localPosition = new Vector3(lastPosition.x + 81.78f, lastPosition.y, lastPosition.z);
                         Debug.Log("NORMAL");
