@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test for each job of shared/jobs.md, in its order.
+/// One test for each job of the play scene.
 /// </summary>
 public class JobTests : Session
 {
