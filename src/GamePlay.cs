@@ -978,13 +978,13 @@ public class GamePlay : MonoBehaviour
             }
             else
             {//YOLCU TAKIP YOLLARI
-                bool FlagBugFix = true;
+                bool PassengerPieceFlag = true;
 
 
-                float BugFixRandomValue = UnityEngine.Random.Range(0f, 100f);
+                float PassengerPieceRandomValue = UnityEngine.Random.Range(0f, 100f);
 
                 // With no passenger aboard, a passenger piece is considered 75% of the time.
-                if (BugFixRandomValue < 75)
+                if (PassengerPieceRandomValue < 75)
                 {
                     // A passenger piece is added only if no road piece from index 2 onward has a
                     // name starting with "P". This keeps two passenger pieces from being on the
@@ -995,15 +995,15 @@ public class GamePlay : MonoBehaviour
                         if (GameObject.Find("Roads").transform.GetChild(i).name.Substring(0, 1) == "P")
                         {
 
-                            FlagBugFix = false;
+                            PassengerPieceFlag = false;
                             break;
 
                         }
 
                     }
-                    Debug.Log("Create New Pass : " + FlagBugFix);
+                    Debug.Log("Create New Pass : " + PassengerPieceFlag);
 
-                    if (FlagBugFix)
+                    if (PassengerPieceFlag)
                     {
 
 
